@@ -696,6 +696,111 @@ namespace Autodesk.Revit.UI
 		{
 			return this.getProxy() as Autodesk.Revit.Proxy.UI.IExternalDataManagerServerNativeWrapper;
 		}
+
+		public virtual string GetTitle()
+		{
+			string result = this.getProxyAsIExternalDataManagerServerBase().GetTitle();
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		public virtual System.Collections.Generic.IList<ExternalDataManagerDataItem> GetData(Autodesk.Revit.DB.Document document)
+		{
+			System.Collections.Generic.IList<ExternalDataManagerDataItem> result = null;
+			Autodesk.Revit.Proxy.DB.DocumentProxy __document = null;
+			global::Module1.iy(document, ref __document);
+			System.Collections.Generic.IList<ExternalDataManagerDataItemProxy> __result = this.getProxyAsIExternalDataManagerServerBase().GetData(__document);
+			global::Module1.ie(__result, ref result, default(_api_publictype_tag_ilist));
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		public virtual System.Collections.Generic.IList<ExternalDataManagerCommandId> GetCommandsForAdd()
+		{
+			System.Collections.Generic.IList<ExternalDataManagerCommandId> result = null;
+			System.Collections.Generic.IList<ExternalDataManagerCommandIdProxy> __result = this.getProxyAsIExternalDataManagerServerBase().GetCommandsForAdd();
+			global::Module1.hp(__result, ref result, default(_api_publictype_tag_ilist));
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		public virtual void OnCommand(Autodesk.Revit.DB.Document document, ExternalDataManagerCommandId commandId, System.Collections.Generic.IList<long> dataIds)
+		{
+			Autodesk.Revit.Proxy.DB.DocumentProxy __document = null;
+			global::Module1.iy(document, ref __document);
+			ExternalDataManagerCommandIdProxy __commandId = null;
+			global::Module1.ir(commandId, ref __commandId);
+			System.Collections.Generic.IList<long> __dataIds = null;
+			global::Module1.ig(dataIds, ref __dataIds, default(_api_publictype_tag_ilist));
+			this.getProxyAsIExternalDataManagerServerBase().OnCommand(__document, __commandId, __dataIds);
+			GC.KeepAlive(this);
+		}
+
+		public virtual System.Collections.Generic.IList<ExternalDataManagerCommandId> GetDisabledCommands(Autodesk.Revit.DB.Document document, System.Collections.Generic.IList<long> dataIds)
+		{
+			System.Collections.Generic.IList<ExternalDataManagerCommandId> result = null;
+			Autodesk.Revit.Proxy.DB.DocumentProxy __document = null;
+			global::Module1.iy(document, ref __document);
+			System.Collections.Generic.IList<long> __dataIds = null;
+			global::Module1.ig(dataIds, ref __dataIds, default(_api_publictype_tag_ilist));
+			System.Collections.Generic.IList<ExternalDataManagerCommandIdProxy> __result = this.getProxyAsIExternalDataManagerServerBase().GetDisabledCommands(__document, __dataIds);
+			global::Module1.hp(__result, ref result, default(_api_publictype_tag_ilist));
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		public virtual void OnPathTypeChanged(Autodesk.Revit.DB.Document document, long dataId, string newPathType)
+		{
+			Autodesk.Revit.Proxy.DB.DocumentProxy __document = null;
+			global::Module1.iy(document, ref __document);
+			this.getProxyAsIExternalDataManagerServerBase().OnPathTypeChanged(__document, dataId, newPathType);
+			GC.KeepAlive(this);
+		}
+
+		public virtual System.IntPtr GetPreviewImage(Autodesk.Revit.DB.Document document, long dataId)
+		{
+			Autodesk.Revit.Proxy.DB.DocumentProxy __document = null;
+			global::Module1.iy(document, ref __document);
+			System.IntPtr result = this.getProxyAsIExternalDataManagerServerBase().GetPreviewImage(__document, dataId);
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		public virtual string GetPreviewImageFile(Autodesk.Revit.DB.Document document, long dataId)
+		{
+			Autodesk.Revit.Proxy.DB.DocumentProxy __document = null;
+			global::Module1.iy(document, ref __document);
+			string result = this.getProxyAsIExternalDataManagerServerBase().GetPreviewImageFile(__document, dataId);
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		public virtual bool IsDirty(Autodesk.Revit.DB.Document document)
+		{
+			Autodesk.Revit.Proxy.DB.DocumentProxy __document = null;
+			global::Module1.iy(document, ref __document);
+			bool result = this.getProxyAsIExternalDataManagerServerBase().IsDirty(__document);
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		public virtual System.Collections.Generic.IList<ExternalDataManagerTool> GetContentTools(Autodesk.Revit.DB.Document document)
+		{
+			System.Collections.Generic.IList<ExternalDataManagerTool> result = null;
+			Autodesk.Revit.Proxy.DB.DocumentProxy __document = null;
+			global::Module1.iy(document, ref __document);
+			System.Collections.Generic.IList<ExternalDataManagerToolProxy> __result = this.getProxyAsIExternalDataManagerServerBase().GetContentTools(__document);
+			global::Module1.ih(__result, ref result, default(_api_publictype_tag_ilist));
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		public virtual bool IsEnabledInFamilyDocuments()
+		{
+			bool result = this.getProxyAsIExternalDataManagerServerBase().IsEnabledInFamilyDocuments();
+			GC.KeepAlive(this);
+			return result;
+		}
 	}
 
 	/// <summary>
