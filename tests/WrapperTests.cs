@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.Proxy.DB;
-using Autodesk.Revit.Proxy.UI;
 using Autodesk.Revit.UI;
 using Xunit;
 using BuiltIn = Autodesk.Revit.UI.ExternalDataManagerCommands.BuiltInExternalDataManagerCommands;
