@@ -31,7 +31,7 @@ namespace Autodesk.Revit.DB
 		/// </summary>
 		public ExternalDataType(System.Guid id, System.Guid serverId, System.Collections.Generic.IDictionary<string, string> propertiesInfo)
 		{
-			m_proxy = global::Module1.gl(id, serverId, propertiesInfo);
+			m_proxy = global::Module1.createExternalDataTypeProxy(id, serverId, propertiesInfo);
 			GC.KeepAlive(this);
 		}
 

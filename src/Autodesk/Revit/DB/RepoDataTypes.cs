@@ -244,7 +244,7 @@ namespace Autodesk.Revit.UI
 		/// </summary>
 		public ExternalDataManagerCommand(ExternalDataManagerCommandId id)
 		{
-			m_proxy = global::Module1.fx(id);
+			m_proxy = global::Module1.createExternalDataManagerCommandProxy(id);
 			GC.KeepAlive(this);
 		}
 
@@ -254,7 +254,7 @@ namespace Autodesk.Revit.UI
 		/// </summary>
 		public ExternalDataManagerCommand(ExternalDataManagerCommand other)
 		{
-			m_proxy = global::Module1.fx(other);
+			m_proxy = global::Module1.createExternalDataManagerCommandProxy(other);
 			GC.KeepAlive(this);
 		}
 
@@ -465,7 +465,7 @@ namespace Autodesk.Revit.UI
 		/// </summary>
 		public ExternalDataManagerDataItem(long id)
 		{
-			m_proxy = global::Module1.gc(id);
+			m_proxy = global::Module1.createExternalDataManagerDataItemProxy(id);
 			GC.KeepAlive(this);
 		}
 
@@ -475,7 +475,7 @@ namespace Autodesk.Revit.UI
 		/// </summary>
 		public ExternalDataManagerDataItem(ExternalDataManagerDataItem other)
 		{
-			m_proxy = global::Module1.gc(other);
+			m_proxy = global::Module1.createExternalDataManagerDataItemProxy(other);
 			GC.KeepAlive(this);
 		}
 
@@ -550,7 +550,7 @@ namespace Autodesk.Revit.UI
 		/// </summary>
 		public ExternalDataManagerTool(ExternalDataManagerCommandId commandId)
 		{
-			m_proxy = global::Module1.gf(commandId);
+			m_proxy = global::Module1.createExternalDataManagerToolProxy(commandId);
 			GC.KeepAlive(this);
 		}
 
@@ -559,7 +559,7 @@ namespace Autodesk.Revit.UI
 		/// </summary>
 		public ExternalDataManagerTool(ExternalDataManagerTool other)
 		{
-			m_proxy = global::Module1.gf(other);
+			m_proxy = global::Module1.createExternalDataManagerToolProxy(other);
 			GC.KeepAlive(this);
 		}
 
@@ -708,9 +708,9 @@ namespace Autodesk.Revit.UI
 		{
 			System.Collections.Generic.IList<ExternalDataManagerDataItem> result = null;
 			Autodesk.Revit.Proxy.DB.DocumentProxy __document = null;
-			global::Module1.iy(document, ref __document);
+			global::Module1.convertDocument(document, ref __document);
 			System.Collections.Generic.IList<ExternalDataManagerDataItemProxy> __result = this.getProxyAsIExternalDataManagerServerBase().GetData(__document);
-			global::Module1.ie(__result, ref result, default(_api_publictype_tag_ilist));
+			global::Module1.convertDataItems(__result, ref result, default(_api_publictype_tag_ilist));
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -719,7 +719,7 @@ namespace Autodesk.Revit.UI
 		{
 			System.Collections.Generic.IList<ExternalDataManagerCommandId> result = null;
 			System.Collections.Generic.IList<ExternalDataManagerCommandIdProxy> __result = this.getProxyAsIExternalDataManagerServerBase().GetCommandsForAdd();
-			global::Module1.hp(__result, ref result, default(_api_publictype_tag_ilist));
+			global::Module1.convertCommandIds(__result, ref result, default(_api_publictype_tag_ilist));
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -727,11 +727,11 @@ namespace Autodesk.Revit.UI
 		public virtual void OnCommand(Autodesk.Revit.DB.Document document, ExternalDataManagerCommandId commandId, System.Collections.Generic.IList<long> dataIds)
 		{
 			Autodesk.Revit.Proxy.DB.DocumentProxy __document = null;
-			global::Module1.iy(document, ref __document);
+			global::Module1.convertDocument(document, ref __document);
 			ExternalDataManagerCommandIdProxy __commandId = null;
-			global::Module1.ir(commandId, ref __commandId);
+			global::Module1.convertCommandId(commandId, ref __commandId);
 			System.Collections.Generic.IList<long> __dataIds = null;
-			global::Module1.ig(dataIds, ref __dataIds, default(_api_publictype_tag_ilist));
+			global::Module1.convertDataIds(dataIds, ref __dataIds, default(_api_publictype_tag_ilist));
 			this.getProxyAsIExternalDataManagerServerBase().OnCommand(__document, __commandId, __dataIds);
 			GC.KeepAlive(this);
 		}
@@ -740,11 +740,11 @@ namespace Autodesk.Revit.UI
 		{
 			System.Collections.Generic.IList<ExternalDataManagerCommandId> result = null;
 			Autodesk.Revit.Proxy.DB.DocumentProxy __document = null;
-			global::Module1.iy(document, ref __document);
+			global::Module1.convertDocument(document, ref __document);
 			System.Collections.Generic.IList<long> __dataIds = null;
-			global::Module1.ig(dataIds, ref __dataIds, default(_api_publictype_tag_ilist));
+			global::Module1.convertDataIds(dataIds, ref __dataIds, default(_api_publictype_tag_ilist));
 			System.Collections.Generic.IList<ExternalDataManagerCommandIdProxy> __result = this.getProxyAsIExternalDataManagerServerBase().GetDisabledCommands(__document, __dataIds);
-			global::Module1.hp(__result, ref result, default(_api_publictype_tag_ilist));
+			global::Module1.convertCommandIds(__result, ref result, default(_api_publictype_tag_ilist));
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -752,7 +752,7 @@ namespace Autodesk.Revit.UI
 		public virtual void OnPathTypeChanged(Autodesk.Revit.DB.Document document, long dataId, string newPathType)
 		{
 			Autodesk.Revit.Proxy.DB.DocumentProxy __document = null;
-			global::Module1.iy(document, ref __document);
+			global::Module1.convertDocument(document, ref __document);
 			this.getProxyAsIExternalDataManagerServerBase().OnPathTypeChanged(__document, dataId, newPathType);
 			GC.KeepAlive(this);
 		}
@@ -760,7 +760,7 @@ namespace Autodesk.Revit.UI
 		public virtual System.IntPtr GetPreviewImage(Autodesk.Revit.DB.Document document, long dataId)
 		{
 			Autodesk.Revit.Proxy.DB.DocumentProxy __document = null;
-			global::Module1.iy(document, ref __document);
+			global::Module1.convertDocument(document, ref __document);
 			System.IntPtr result = this.getProxyAsIExternalDataManagerServerBase().GetPreviewImage(__document, dataId);
 			GC.KeepAlive(this);
 			return result;
@@ -769,7 +769,7 @@ namespace Autodesk.Revit.UI
 		public virtual string GetPreviewImageFile(Autodesk.Revit.DB.Document document, long dataId)
 		{
 			Autodesk.Revit.Proxy.DB.DocumentProxy __document = null;
-			global::Module1.iy(document, ref __document);
+			global::Module1.convertDocument(document, ref __document);
 			string result = this.getProxyAsIExternalDataManagerServerBase().GetPreviewImageFile(__document, dataId);
 			GC.KeepAlive(this);
 			return result;
@@ -778,7 +778,7 @@ namespace Autodesk.Revit.UI
 		public virtual bool IsDirty(Autodesk.Revit.DB.Document document)
 		{
 			Autodesk.Revit.Proxy.DB.DocumentProxy __document = null;
-			global::Module1.iy(document, ref __document);
+			global::Module1.convertDocument(document, ref __document);
 			bool result = this.getProxyAsIExternalDataManagerServerBase().IsDirty(__document);
 			GC.KeepAlive(this);
 			return result;
@@ -788,9 +788,9 @@ namespace Autodesk.Revit.UI
 		{
 			System.Collections.Generic.IList<ExternalDataManagerTool> result = null;
 			Autodesk.Revit.Proxy.DB.DocumentProxy __document = null;
-			global::Module1.iy(document, ref __document);
+			global::Module1.convertDocument(document, ref __document);
 			System.Collections.Generic.IList<ExternalDataManagerToolProxy> __result = this.getProxyAsIExternalDataManagerServerBase().GetContentTools(__document);
-			global::Module1.ih(__result, ref result, default(_api_publictype_tag_ilist));
+			global::Module1.convertTools(__result, ref result, default(_api_publictype_tag_ilist));
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -826,12 +826,12 @@ namespace Autodesk.Revit.UI
 			System.Collections.Generic.IList<ExternalDataManagerDataItemProxy> result = null;
 			Autodesk.Revit.DB.Document __document = null;
 			// The native document is turned into a managed Document before the add-in sees it.
-			global::Module1.iy(document, ref __document);
+			global::Module1.convertDocument(document, ref __document);
 			System.Collections.Generic.IList<ExternalDataManagerDataItem> __result = this.getManagedIExternalDataManagerServer().GetData(__document);
 			result = null;
 			// The add-in's items are converted back into native item proxies; the ilist tag picks
 			// the list overload of the converter.
-			global::Module1.ie(__result, ref result, default(_api_publictype_tag_ilist));
+			global::Module1.convertDataItems(__result, ref result, default(_api_publictype_tag_ilist));
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -842,7 +842,7 @@ namespace Autodesk.Revit.UI
 			System.Collections.Generic.IList<ExternalDataManagerCommandId> __result = this.getManagedIExternalDataManagerServer().GetCommandsForAdd();
 			result = null;
 			// The result is converted into command id proxies with the same list conversion.
-			global::Module1.hp(__result, ref result, default(_api_publictype_tag_ilist));
+			global::Module1.convertCommandIds(__result, ref result, default(_api_publictype_tag_ilist));
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -857,12 +857,12 @@ namespace Autodesk.Revit.UI
 			ExternalDataManagerCommandId __commandId = null;
 			__dataIds = null;
 			Autodesk.Revit.DB.Document __document = null;
-			global::Module1.iy(document, ref __document);
+			global::Module1.convertDocument(document, ref __document);
 			__commandId = null;
-			global::Module1.ir(commandId, ref __commandId);
+			global::Module1.convertCommandId(commandId, ref __commandId);
 			__dataIds = null;
 			// The native id list is copied into a managed list before it is passed on.
-			global::Module1.ig(dataIds, ref __dataIds, default(_api_publictype_tag_ilist));
+			global::Module1.convertDataIds(dataIds, ref __dataIds, default(_api_publictype_tag_ilist));
 			this.getManagedIExternalDataManagerServer().OnCommand(__document, __commandId, __dataIds);
 			GC.KeepAlive(this);
 		}
@@ -873,12 +873,12 @@ namespace Autodesk.Revit.UI
 			System.Collections.Generic.IList<long> __dataIds = null;
 			result = null;
 			Autodesk.Revit.DB.Document __document = null;
-			global::Module1.iy(document, ref __document);
+			global::Module1.convertDocument(document, ref __document);
 			__dataIds = null;
-			global::Module1.ig(dataIds, ref __dataIds, default(_api_publictype_tag_ilist));
+			global::Module1.convertDataIds(dataIds, ref __dataIds, default(_api_publictype_tag_ilist));
 			System.Collections.Generic.IList<ExternalDataManagerCommandId> __result = this.getManagedIExternalDataManagerServer().GetDisabledCommands(__document, __dataIds);
 			result = null;
-			global::Module1.hp(__result, ref result, default(_api_publictype_tag_ilist));
+			global::Module1.convertCommandIds(__result, ref result, default(_api_publictype_tag_ilist));
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -886,7 +886,7 @@ namespace Autodesk.Revit.UI
 		public virtual void OnPathTypeChanged(Autodesk.Revit.Proxy.DB.DocumentProxy document, long dataId, string newPathType)
 		{
 			Autodesk.Revit.DB.Document __document = null;
-			global::Module1.iy(document, ref __document);
+			global::Module1.convertDocument(document, ref __document);
 			this.getManagedIExternalDataManagerServer().OnPathTypeChanged(__document, dataId, newPathType);
 			GC.KeepAlive(this);
 		}
@@ -899,7 +899,7 @@ namespace Autodesk.Revit.UI
 		{
 			System.IntPtr result;
 			Autodesk.Revit.DB.Document __document = null;
-			global::Module1.iy(document, ref __document);
+			global::Module1.convertDocument(document, ref __document);
 			System.IntPtr __result = this.getManagedIExternalDataManagerServer().GetPreviewImage(__document, dataId);
 			result = default(System.IntPtr);
 			result = __result;
@@ -913,7 +913,7 @@ namespace Autodesk.Revit.UI
 		public virtual string GetPreviewImageFile(Autodesk.Revit.Proxy.DB.DocumentProxy document, long dataId)
 		{
 			Autodesk.Revit.DB.Document __document = null;
-			global::Module1.iy(document, ref __document);
+			global::Module1.convertDocument(document, ref __document);
 			string result = this.getManagedIExternalDataManagerServer().GetPreviewImageFile(__document, dataId);
 			GC.KeepAlive(this);
 			return result;
@@ -923,7 +923,7 @@ namespace Autodesk.Revit.UI
 		{
 			bool result;
 			Autodesk.Revit.DB.Document __document = null;
-			global::Module1.iy(document, ref __document);
+			global::Module1.convertDocument(document, ref __document);
 			result = this.getManagedIExternalDataManagerServer().IsDirty(__document);
 			GC.KeepAlive(this);
 			return result;
@@ -933,10 +933,10 @@ namespace Autodesk.Revit.UI
 		{
 			System.Collections.Generic.IList<ExternalDataManagerToolProxy> result = null;
 			Autodesk.Revit.DB.Document __document = null;
-			global::Module1.iy(document, ref __document);
+			global::Module1.convertDocument(document, ref __document);
 			System.Collections.Generic.IList<ExternalDataManagerTool> __result = this.getManagedIExternalDataManagerServer().GetContentTools(__document);
 			result = null;
-			global::Module1.ih(__result, ref result, default(_api_publictype_tag_ilist));
+			global::Module1.convertTools(__result, ref result, default(_api_publictype_tag_ilist));
 			GC.KeepAlive(this);
 			return result;
 		}
