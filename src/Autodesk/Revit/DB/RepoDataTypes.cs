@@ -89,15 +89,13 @@ namespace Autodesk.Revit.DB
 		{
 			get
 			{
-				KeyValuePair<string, string> result;
 				// The value is read before the key; any change to this order must keep in mind
 				// that the getters may not be free of side effects.
 				string value = GetValue();
 				string key = GetKey();
-				result = new KeyValuePair<string, string>(key, value);
-				KeyValuePair<string, string> gC_Return_Value = result;
+				KeyValuePair<string, string> result = new KeyValuePair<string, string>(key, value);
 				GC.KeepAlive(this);
-				return gC_Return_Value;
+				return result;
 			}
 		}
 
@@ -828,7 +826,6 @@ namespace Autodesk.Revit.UI
 			// The native document is turned into a managed Document before the add-in sees it.
 			global::Module1.convertDocument(document, ref __document);
 			System.Collections.Generic.IList<ExternalDataManagerDataItem> __result = this.getManagedIExternalDataManagerServer().GetData(__document);
-			result = null;
 			// The add-in's items are converted back into native item proxies; the ilist tag picks
 			// the list overload of the converter.
 			global::Module1.convertDataItems(__result, ref result, default(_api_publictype_tag_ilist));
@@ -840,7 +837,6 @@ namespace Autodesk.Revit.UI
 		{
 			System.Collections.Generic.IList<ExternalDataManagerCommandIdProxy> result = null;
 			System.Collections.Generic.IList<ExternalDataManagerCommandId> __result = this.getManagedIExternalDataManagerServer().GetCommandsForAdd();
-			result = null;
 			// The result is converted into command id proxies with the same list conversion.
 			global::Module1.convertCommandIds(__result, ref result, default(_api_publictype_tag_ilist));
 			GC.KeepAlive(this);
@@ -853,14 +849,11 @@ namespace Autodesk.Revit.UI
 		/// </summary>
 		public virtual void OnCommand(Autodesk.Revit.Proxy.DB.DocumentProxy document, Autodesk.Revit.Proxy.UI.ExternalDataManagerCommandIdProxy commandId, System.Collections.Generic.IList<long> dataIds)
 		{
-			System.Collections.Generic.IList<long> __dataIds;
+			System.Collections.Generic.IList<long> __dataIds = null;
 			ExternalDataManagerCommandId __commandId = null;
-			__dataIds = null;
 			Autodesk.Revit.DB.Document __document = null;
 			global::Module1.convertDocument(document, ref __document);
-			__commandId = null;
 			global::Module1.convertCommandId(commandId, ref __commandId);
-			__dataIds = null;
 			// The native id list is copied into a managed list before it is passed on.
 			global::Module1.convertDataIds(dataIds, ref __dataIds, default(_api_publictype_tag_ilist));
 			this.getManagedIExternalDataManagerServer().OnCommand(__document, __commandId, __dataIds);
@@ -869,15 +862,12 @@ namespace Autodesk.Revit.UI
 
 		public virtual System.Collections.Generic.IList<Autodesk.Revit.Proxy.UI.ExternalDataManagerCommandIdProxy> GetDisabledCommands(Autodesk.Revit.Proxy.DB.DocumentProxy document, System.Collections.Generic.IList<long> dataIds)
 		{
-			System.Collections.Generic.IList<ExternalDataManagerCommandIdProxy> result;
+			System.Collections.Generic.IList<ExternalDataManagerCommandIdProxy> result = null;
 			System.Collections.Generic.IList<long> __dataIds = null;
-			result = null;
 			Autodesk.Revit.DB.Document __document = null;
 			global::Module1.convertDocument(document, ref __document);
-			__dataIds = null;
 			global::Module1.convertDataIds(dataIds, ref __dataIds, default(_api_publictype_tag_ilist));
 			System.Collections.Generic.IList<ExternalDataManagerCommandId> __result = this.getManagedIExternalDataManagerServer().GetDisabledCommands(__document, __dataIds);
-			result = null;
 			global::Module1.convertCommandIds(__result, ref result, default(_api_publictype_tag_ilist));
 			GC.KeepAlive(this);
 			return result;
@@ -897,12 +887,9 @@ namespace Autodesk.Revit.UI
 		/// </summary>
 		public virtual System.IntPtr GetPreviewImage(Autodesk.Revit.Proxy.DB.DocumentProxy document, long dataId)
 		{
-			System.IntPtr result;
 			Autodesk.Revit.DB.Document __document = null;
 			global::Module1.convertDocument(document, ref __document);
-			System.IntPtr __result = this.getManagedIExternalDataManagerServer().GetPreviewImage(__document, dataId);
-			result = default(System.IntPtr);
-			result = __result;
+			System.IntPtr result = this.getManagedIExternalDataManagerServer().GetPreviewImage(__document, dataId);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -921,10 +908,9 @@ namespace Autodesk.Revit.UI
 
 		public virtual bool IsDirty(Autodesk.Revit.Proxy.DB.DocumentProxy document)
 		{
-			bool result;
 			Autodesk.Revit.DB.Document __document = null;
 			global::Module1.convertDocument(document, ref __document);
-			result = this.getManagedIExternalDataManagerServer().IsDirty(__document);
+			bool result = this.getManagedIExternalDataManagerServer().IsDirty(__document);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -935,7 +921,6 @@ namespace Autodesk.Revit.UI
 			Autodesk.Revit.DB.Document __document = null;
 			global::Module1.convertDocument(document, ref __document);
 			System.Collections.Generic.IList<ExternalDataManagerTool> __result = this.getManagedIExternalDataManagerServer().GetContentTools(__document);
-			result = null;
 			global::Module1.convertTools(__result, ref result, default(_api_publictype_tag_ilist));
 			GC.KeepAlive(this);
 			return result;
