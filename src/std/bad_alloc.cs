@@ -10,6 +10,6 @@ namespace std
   [StructLayout(LayoutKind.Sequential, Size = 24)]
   internal struct bad_alloc
   {
-    private long mo;
+    private long alignment;
   }
 }

@@ -10,6 +10,6 @@ namespace std
   [StructLayout(LayoutKind.Sequential, Size = 24)]
   internal struct bad_array_new_length
   {
-    private long mp;
+    private long alignment;
   }
 }

@@ -10,6 +10,6 @@ namespace std
   [StructLayout(LayoutKind.Sequential, Size = 24)]
   internal struct exception
   {
-    private long mn;
+    private long alignment;
   }
 }
